@@ -61,11 +61,11 @@ public class CarMovementScript : MonoBehaviour
 	void Update()
 	{
        
-        // "vaue" is set to 1 by CollisionsCript on contact with Ground and stays 1, so this branch
-        // repeats every frame, bumping "a" each time.
+        // "vaue" is set to 1 by CollisionsCript on contact with Ground; it is cleared here, so one
+        // contact fails the level once.
         if(  PlayerPrefs.GetInt("vaue")==1){
 		
-			
+			PlayerPrefs.SetInt("vaue",0);
 			faliedlevl = true;
 			if(i%2==0)
 			{AdmobinterAd ();PlayerPrefs.SetInt ("a", PlayerPrefs.GetInt ("a") + 1);

@@ -79,10 +79,10 @@ public class GUIGraphicsControlls : MonoBehaviour
 
         }
       // Touch positions have their origin at the bottom left, while GUI rects start at the top
-      // left. So this hit test is flipped vertically compared with the drawn button.
+      // left. So the touch is flipped vertically before the hit test.
       foreach (Touch touch in Input.touches)
         {
-            Vector2 fingerpost = touch.position;
+            Vector2 fingerpost = new Vector2(touch.position.x, Screen.height - touch.position.y);
             if (btnForwardRect.Contains(fingerpost))
             {
                 print("you touch me ");
