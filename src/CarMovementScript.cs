@@ -62,8 +62,8 @@ public class CarMovementScript : MonoBehaviour
 	{
        
         // "vaue" is set to 1 by CollisionsCript on contact with Ground; it is cleared here, so one
-        // contact fails the level once.
-        if(  PlayerPrefs.GetInt("vaue")==1){
+        // contact fails the level once. A completed level can no longer fail.
+        if(  PlayerPrefs.GetInt("vaue")==1 && completeLevl==false){
 		
 			PlayerPrefs.SetInt("vaue",0);
 			faliedlevl = true;
@@ -88,8 +88,9 @@ public class CarMovementScript : MonoBehaviour
 
     public void OnCollisionEnter(Collision col)
 	{
-		// After completion, later hits are ignored, so water can no longer fail the level.
-		if(completeLevl==false){
+		// After completion or failure, later hits are ignored, so water can no longer fail a
+		// completed level and the finish can no longer complete a failed one.
+		if(completeLevl==false && faliedlevl==false){
         
         if(col.collider.tag.Equals("Finish")){
 			

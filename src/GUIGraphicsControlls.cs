@@ -15,8 +15,8 @@ public class GUIGraphicsControlls : MonoBehaviour
     /// </summary>
     private float levelTime = 20;
     /// <summary>
-    /// The field initializer reads Screen size when the component is created. If the screen size or
-    /// orientation changes later, this rect no longer lines up with the drawn forward button.
+    /// Set again from the Screen size on each GUI pass, so it lines up with the drawn forward button
+    /// after the screen size or orientation changes.
     /// </summary>
     Rect btnForwardRect = new Rect(Screen.width * 0.89f, Screen.height * 0.83f, Screen.width * 0.09f, Screen.height * 0.16f);
 
@@ -78,6 +78,7 @@ public class GUIGraphicsControlls : MonoBehaviour
 
 
         }
+      btnForwardRect = new Rect(Screen.width * 0.89f, Screen.height * 0.83f, Screen.width * 0.09f, Screen.height * 0.16f);
       // Touch positions have their origin at the bottom left, while GUI rects start at the top
       // left. So the touch is flipped vertically before the hit test.
       foreach (Touch touch in Input.touches)

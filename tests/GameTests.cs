@@ -99,7 +99,7 @@ public class GameTests {
 
 	[Fact]
 	public void FinishCompletesTheLevelOnceAndUnlocksTheNext () {
-		string output = Run ("hit Finish\nshow\nhit Water\nshow\nclick 800 500", 3);
+		string output = Run ("hit Finish\nshow\nhit Water\nhit Ground\nshow\nclick 800 500", 3);
 		Assert.Equal (2, Count (output, "texture Completebackgrnd (192, 158.4, 844.8, 475.2)"));
 		Assert.DoesNotContain ("failbackgrnd", output);
 		Assert.Equal (1, Count (output, "SHOW AD XXX"));
@@ -116,8 +116,10 @@ public class GameTests {
 
 	[Fact]
 	public void WaterOrGroundFailsTheLevelOnceAndHidesTheCanvas () {
-		string output = Run ("hit Water\nshow\nclick 700 500", 3);
+		string output = Run ("hit Water\nhit Finish\nshow\nclick 700 500", 3);
 		Assert.Contains ("texture failbackgrnd (192, 158.4, 844.8, 475.2)", output);
+		Assert.DoesNotContain ("Completebackgrnd", output);
+		Assert.False (PlayerPrefs.HasKey ("level1"));
 		Assert.DoesNotContain ("canvas at", output);
 		Assert.Equal (2, Count (output, "Loaded scene 3 level1"));
 
