@@ -15,8 +15,8 @@ public class GUIGraphicsControlls : MonoBehaviour
     /// </summary>
     private float levelTime = 20;
     /// <summary>
-    /// Set again from the Screen size on each GUI pass, so it lines up with the drawn forward button
-    /// after the screen size or orientation changes.
+    /// Set again from the Screen size on each GUI pass and drawn as the forward button, so touches
+    /// hit that button after the screen size or orientation changes.
     /// </summary>
     Rect btnForwardRect = new Rect(Screen.width * 0.89f, Screen.height * 0.83f, Screen.width * 0.09f, Screen.height * 0.16f);
 
@@ -48,7 +48,8 @@ public class GUIGraphicsControlls : MonoBehaviour
         // Casting to int truncates toward zero, so the label shows 0 from -0.99 up to 0.99. Below
         // that it shows negative numbers.
         GUILayout.Button(" Time: " + (int)levelTime, titleStyletime);
-        if (GUI.Button(new Rect(Screen.width * 0.89f, Screen.height * 0.83f, Screen.width * 0.09f, Screen.height * 0.16f), string.Empty, NewGUI.customStyles[0]))
+        btnForwardRect = new Rect(Screen.width * 0.89f, Screen.height * 0.83f, Screen.width * 0.09f, Screen.height * 0.16f);
+        if (GUI.Button(btnForwardRect, string.Empty, NewGUI.customStyles[0]))
         {
             print("race :(");
 
@@ -78,7 +79,6 @@ public class GUIGraphicsControlls : MonoBehaviour
 
 
         }
-      btnForwardRect = new Rect(Screen.width * 0.89f, Screen.height * 0.83f, Screen.width * 0.09f, Screen.height * 0.16f);
       // Touch positions have their origin at the bottom left, while GUI rects start at the top
       // left. So the touch is flipped vertically before the hit test.
       foreach (Touch touch in Input.touches)
