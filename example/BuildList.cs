@@ -60,7 +60,7 @@ public static class BuildList {
 		movement.Completebackgrnd = new Texture2D { name = "Completebackgrnd" };
 		movement.pausedbackground = new Texture2D { name = "pausedbackground" };
 		movement.NewGUI = Skin ("NewGUI", 12);
-		car.AddComponent<CollisionsCript> ();
+		car.AddComponent<collisionScript> ();
 		car.AddComponent<LevelLogics> ();
 		new GameObject ("canvas").AddComponent<Canvas> ();
 

@@ -61,7 +61,7 @@ public class CarMovementScript : MonoBehaviour
 	void Update()
 	{
        
-        // "vaue" is set to 1 by CollisionsCript on contact with Ground; it is cleared here, so one
+        // "vaue" is set to 1 by collisionScript on contact with Ground; it is cleared here, so one
         // contact fails the level once. A completed level can no longer fail.
         if(  PlayerPrefs.GetInt("vaue")==1 && completeLevl==false){
 		

@@ -1,6 +1,6 @@
 using UnityEngine;
 
-public class CollisionsCript : MonoBehaviour {
+public class collisionScript : MonoBehaviour {
 
 	public bool checkcollision;
 	// Use this for initialization
