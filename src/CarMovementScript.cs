@@ -17,20 +17,20 @@ public class CarMovementScript : MonoBehaviour
 	private bool toggleFwdGear = false;
 	private bool toggleRevGear = false;
 
-	private bool faliedlevl = false;
-	private bool completeLevl = false;
+	private bool failedLevel = false;
+	private bool completeLevel = false;
 	private bool guictrls = false;
 	private bool gamePaused = false;
 
 	 private InterstitialAd interstitial;
 	private bool isLoaded = false;
 
-	private int i;
+	private int adCount;
 
 	void Start()
 	{
 		// "a" counts ad attempts and is kept across sessions in PlayerPrefs.
-		i = PlayerPrefs.GetInt ("a");
+		adCount = PlayerPrefs.GetInt ("a");
 
 		// Requested once per scene load. AdmobinterAd shows only an ad that has already loaded.
 		RequestInterstitial ();
@@ -40,9 +40,9 @@ public class CarMovementScript : MonoBehaviour
 
         // Normal time is restored on every level start.
         Time.timeScale = 1;
-		faliedlevl = false;
+		failedLevel = false;
 		guictrls = true;
-		completeLevl = false;
+		completeLevel = false;
 		gamePaused = false;
         titleStyletime = new GUIStyle();
         // The font scales with the screen, so a width of 1280 gives size 40.
@@ -63,17 +63,17 @@ public class CarMovementScript : MonoBehaviour
        
         // "vaue" is set to 1 by collisionScript on contact with Ground; it is cleared here, so one
         // contact fails the level once. A completed level can no longer fail.
-        if(  PlayerPrefs.GetInt("vaue")==1 && completeLevl==false){
+        if(  PlayerPrefs.GetInt("vaue")==1 && completeLevel==false){
 		
 			PlayerPrefs.SetInt("vaue",0);
-			faliedlevl = true;
-			if(i%2==0)
+			failedLevel = true;
+			if(adCount%2==0)
 			{AdmobinterAd ();PlayerPrefs.SetInt ("a", PlayerPrefs.GetInt ("a") + 1);
-				i = PlayerPrefs.GetInt ("a");
-				Debug.Log (i);}
+				adCount = PlayerPrefs.GetInt ("a");
+				Debug.Log (adCount);}
 			else{AdmobinterAd ();PlayerPrefs.SetInt ("a", PlayerPrefs.GetInt ("a") + 1);
-				i = PlayerPrefs.GetInt ("a");
-				Debug.Log (i);}
+				adCount = PlayerPrefs.GetInt ("a");
+				Debug.Log (adCount);}
 			guictrls = false;
 	}
 
@@ -90,21 +90,21 @@ public class CarMovementScript : MonoBehaviour
 	{
 		// After completion or failure, later hits are ignored, so water can no longer fail a
 		// completed level and the finish can no longer complete a failed one.
-		if(completeLevl==false && faliedlevl==false){
+		if(completeLevel==false && failedLevel==false){
         
         if(col.collider.tag.Equals("Finish")){
 			
 			guictrls = false;
-			faliedlevl = false;
-			completeLevl = true;
+			failedLevel = false;
+			completeLevel = true;
 		
-			if(i%2==0)
+			if(adCount%2==0)
 			{AdmobinterAd ();PlayerPrefs.SetInt ("a", PlayerPrefs.GetInt ("a") + 1);
-				i = PlayerPrefs.GetInt ("a");
-				Debug.Log (i);}
+				adCount = PlayerPrefs.GetInt ("a");
+				Debug.Log (adCount);}
 			else{AdmobinterAd ();PlayerPrefs.SetInt ("a", PlayerPrefs.GetInt ("a") + 1);
-				i = PlayerPrefs.GetInt ("a");
-				Debug.Log (i);}
+				adCount = PlayerPrefs.GetInt ("a");
+				Debug.Log (adCount);}
 				
 		}
 		
@@ -113,16 +113,16 @@ public class CarMovementScript : MonoBehaviour
           
                 
                 guictrls = false;
-                faliedlevl = true;
+                failedLevel = true;
                 
-                	if(i%2==0)
+                	if(adCount%2==0)
 			{AdmobinterAd ();PlayerPrefs.SetInt ("a", PlayerPrefs.GetInt ("a") + 1);
-				i = PlayerPrefs.GetInt ("a");
-				Debug.Log (i);}
+				adCount = PlayerPrefs.GetInt ("a");
+				Debug.Log (adCount);}
 			else{AdmobinterAd ();PlayerPrefs.SetInt ("a", PlayerPrefs.GetInt ("a") + 1);
-				i = PlayerPrefs.GetInt ("a");
-				Debug.Log (i);}
-		completeLevl = false;
+				adCount = PlayerPrefs.GetInt ("a");
+				Debug.Log (adCount);}
+		completeLevel = false;
             }
         
 		}
@@ -139,16 +139,16 @@ public class CarMovementScript : MonoBehaviour
             if((int) levelTime == 0)
 			{
                 guictrls = false;
-                faliedlevl = true;
+                failedLevel = true;
 
-                if(i % 2 == 0){
+                if(adCount % 2 == 0){
                     AdmobinterAd ();PlayerPrefs.SetInt ("a", PlayerPrefs.GetInt ("a") + 1);
-				    i = PlayerPrefs.GetInt ("a");
-				    Debug.Log (i);
+				    adCount = PlayerPrefs.GetInt ("a");
+				    Debug.Log (adCount);
                 }else{
                     AdmobinterAd ();PlayerPrefs.SetInt ("a", PlayerPrefs.GetInt ("a") + 1);
-				    i = PlayerPrefs.GetInt ("a");
-				    Debug.Log (i);
+				    adCount = PlayerPrefs.GetInt ("a");
+				    Debug.Log (adCount);
                 }
 			}
 			if (GUI.Button (new Rect (Screen.width * .90f, Screen.height *.02f, Screen.width * .08f, Screen.height * .08f), string.Empty, NewGUI.customStyles [5])) {
@@ -159,17 +159,17 @@ public class CarMovementScript : MonoBehaviour
 				guictrls = false;
 				gamePaused = true;
 			
-							if(i%2==0)
+							if(adCount%2==0)
 			{AdmobinterAd ();PlayerPrefs.SetInt ("a", PlayerPrefs.GetInt ("a") + 1);
-				i = PlayerPrefs.GetInt ("a");
-				Debug.Log (i);}
+				adCount = PlayerPrefs.GetInt ("a");
+				Debug.Log (adCount);}
 			else{AdmobinterAd ();PlayerPrefs.SetInt ("a", PlayerPrefs.GetInt ("a") + 1);
-				i = PlayerPrefs.GetInt ("a");
-				Debug.Log (i);}
+				adCount = PlayerPrefs.GetInt ("a");
+				Debug.Log (adCount);}
 			}
 		}
 
-		if (faliedlevl == true) {//gui failed lvl
+		if (failedLevel == true) {//gui failed lvl
 			// Only failure hides the first Canvas found in Start.
 			rcc_Canvas.SetActive (false);
 			GUI.DrawTexture (new Rect (Screen.width * .15f, Screen.height *.22f, Screen.width *.66f, Screen.height *.66f), failbackgrnd);
@@ -184,7 +184,7 @@ public class CarMovementScript : MonoBehaviour
 			}
 
 		}
-		if (completeLevl == true) {//gui complete lvl
+		if (completeLevel == true) {//gui complete lvl
 			
 
 			GUI.DrawTexture (new Rect (Screen.width * .15f, Screen.height *.22f, Screen.width *.66f, Screen.height *.66f), Completebackgrnd);
