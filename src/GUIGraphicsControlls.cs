@@ -83,8 +83,8 @@ public class GUIGraphicsControlls : MonoBehaviour
       // left. So the touch is flipped vertically before the hit test.
       foreach (Touch touch in Input.touches)
         {
-            Vector2 fingerpost = new Vector2(touch.position.x, Screen.height - touch.position.y);
-            if (btnForwardRect.Contains(fingerpost))
+            Vector2 fingerPosition = new Vector2(touch.position.x, Screen.height - touch.position.y);
+            if (btnForwardRect.Contains(fingerPosition))
             {
                 print("you touch me ");
             }

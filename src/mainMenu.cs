@@ -289,7 +289,7 @@ public class mainMenu : MonoBehaviour {
 	void ShowBannerAd(){
 		string adUnitId = "YOUR_AD_UNIT_ID";
 		GoogleMobileAds.Api.AdRequest request = new GoogleMobileAds.Api.AdRequest.Builder ().Build ();
-		GoogleMobileAds.Api.BannerView bottom = new GoogleMobileAds.Api.BannerView (adUnitId, GoogleMobileAds.Api.AdSize.Banner, GoogleMobileAds.Api.AdPosition.Top);
-		bottom.LoadAd (request);
+		GoogleMobileAds.Api.BannerView banner = new GoogleMobileAds.Api.BannerView (adUnitId, GoogleMobileAds.Api.AdSize.Banner, GoogleMobileAds.Api.AdPosition.Top);
+		banner.LoadAd (request);
 	}
 }
